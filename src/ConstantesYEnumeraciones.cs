@@ -1,12 +1,9 @@
 namespace Utils
 {
-    /// <summary>
-    /// Constantes y enumeraciones de la aplicacion.
-    /// </summary>
     public static class ConstantesYEnumeraciones
     {
         /// <summary>
-        /// Roles de la aplicacion; Seed guarda cada nombre como un rol.
+        /// Roles de la aplicacion; Seed guarda el nombre de cada uno.
         /// </summary>
         public enum Roles
         {

@@ -1,19 +1,12 @@
 // Stand-in for Microsoft.AspNet.Identity.EntityFramework (not served here): only the members this project calls.
 using System;
-using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity;
-using System.Data.Entity.Infrastructure.Annotations;
 
 namespace Microsoft.AspNet.Identity.EntityFramework
 {
     public class IdentityRole
     {
-        public IdentityRole()
-        {
-            Id = Guid.NewGuid().ToString();
-        }
-
-        public string Id { get; set; }
+        public string Id { get; set; } = Guid.NewGuid().ToString();
 
         public string Name { get; set; }
     }
@@ -28,8 +21,7 @@ namespace Microsoft.AspNet.Identity.EntityFramework
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
-            modelBuilder.Entity<IdentityRole>().ToTable("AspNetRoles").Property(r => r.Name).IsRequired().HasMaxLength(256)
-                .HasColumnAnnotation("Index", new IndexAnnotation(new IndexAttribute("RoleNameIndex") { IsUnique = true }));
+            modelBuilder.Entity<IdentityRole>().ToTable("AspNetRoles");
         }
     }
 }
