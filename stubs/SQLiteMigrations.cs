@@ -51,6 +51,14 @@ namespace Persistance
                     // As on SQL Server, existing rows get a non-null column's CLR default.
                     return "ALTER TABLE " + Name(a.Table) + " ADD COLUMN " + Column(a.Column)
                         + (a.Column.IsNullable == false ? " DEFAULT " + Literal(a.Column.ClrDefaultValue) : "");
+                case DropForeignKeyOperation _:
+                    return "";
+                case DropIndexOperation i:
+                    return "DROP INDEX " + Name(i.Name);
+                case DropColumnOperation c:
+                    return "ALTER TABLE " + Name(c.Table) + " DROP COLUMN " + Name(c.Name);
+                case DropTableOperation t:
+                    return "DROP TABLE " + Name(t.Name);
             }
             throw new NotSupportedException(operation.GetType().Name);
         }

@@ -45,4 +45,13 @@ public class MigrationTests
         Assert.Contains("IX_EntidadId", Query("SELECT name FROM sqlite_master"));
     }
 
+    [Fact]
+    public void RevertDropsEntidadTablesAndColumns()
+    {
+        Update();
+        Update("InitialCreate");
+        Assert.Equal(new[] { "AspNetRoles", "AspNetUsers", "__MigrationHistory" }, Query("SELECT name FROM sqlite_master WHERE name NOT LIKE 'sqlite%'"));
+        Assert.Equal(new[] { "Id" }, Query("SELECT name FROM pragma_table_info(@v)", "AspNetUsers"));
+        Assert.Equal(new[] { "202507211150000_InitialCreate" }, Query("SELECT MigrationId FROM __MigrationHistory"));
+    }
 }
