@@ -21,10 +21,10 @@ public class MigrationTests
         using (var command = new SQLiteCommand(sql, db))
         {
             command.Parameters.AddWithValue("@v", value);
-            var reader = command.ExecuteReader();
             var rows = new List<string>();
-            while (reader.Read())
-                rows.Add(reader[0].ToString());
+            using (var reader = command.ExecuteReader())
+                while (reader.Read())
+                    rows.Add(reader[0].ToString());
             return rows;
         }
     }
