@@ -26,8 +26,8 @@ namespace Persistance.Migrations
                         UpdatedDateUTC = c.DateTime(nullable: false),
                         CreatedDateUTC = c.DateTime(nullable: false),
                         DeletedDateUTC = c.DateTime(nullable: false),
-                        Created_By = c.DateTime(nullable: false),
-                        Modified_By = c.DateTime(nullable: false),
+                        Created_By = c.String(nullable: false, maxLength: 128),
+                        Modified_By = c.String(nullable: false, maxLength: 128),
                     })
                 .PrimaryKey(t => t.Id);
             
@@ -47,18 +47,17 @@ namespace Persistance.Migrations
                         UpdatedDateUTC = c.DateTime(nullable: false),
                         CreatedDateUTC = c.DateTime(nullable: false),
                         DeletedDateUTC = c.DateTime(nullable: false),
-                        Created_By = c.DateTime(nullable: false),
-                        Modified_By = c.DateTime(nullable: false),
+                        Created_By = c.String(nullable: false, maxLength: 128),
+                        Modified_By = c.String(nullable: false, maxLength: 128),
                     })
                 .PrimaryKey(t => t.Id)
                 .ForeignKey("dbo.Entidads", t => t.EntidadId, cascadeDelete: true)
                 .Index(t => t.EntidadId);
             
             AddColumn("dbo.AspNetUsers", "CustomField", c => c.String());
-            // Discriminator is NOT NULL with no default value, so on an AspNetUsers table that
-            // already holds rows, this step needs the database to supply a value for the existing
-            // rows.
-            AddColumn("dbo.AspNetUsers", "Discriminator", c => c.String(nullable: false, maxLength: 128));
+            // Discriminator is NOT NULL, so users that already exist get ApplicationUser, the type
+            // that queries for users look for.
+            AddColumn("dbo.AspNetUsers", "Discriminator", c => c.String(nullable: false, maxLength: 128, defaultValue: "ApplicationUser"));
         }
         
         public override void Down()

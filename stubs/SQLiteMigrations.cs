@@ -48,9 +48,9 @@ namespace Persistance
                 case CreateIndexOperation i:
                     return "CREATE INDEX " + Name(i.Name) + " ON " + Name(i.Table) + " (" + Names(i.Columns) + ")";
                 case AddColumnOperation a:
-                    // As on SQL Server, existing rows get a non-null column's CLR default.
+                    // As on SQL Server, existing rows get a non-null column's default value, else its CLR default.
                     return "ALTER TABLE " + Name(a.Table) + " ADD COLUMN " + Column(a.Column)
-                        + (a.Column.IsNullable == false ? " DEFAULT " + Literal(a.Column.ClrDefaultValue) : "");
+                        + (a.Column.IsNullable == false ? " DEFAULT " + Literal(a.Column.DefaultValue ?? a.Column.ClrDefaultValue) : "");
                 case DropForeignKeyOperation _:
                     return "";
                 case DropIndexOperation i:

@@ -40,7 +40,8 @@ public class MigrationTests
         Assert.Equal(roles, Query("SELECT Id || Name FROM AspNetRoles"));
         Assert.Equal(new[] { "Cliente", "Designador", "Recepcionista", "Responsable", "Secretario", "Tecnico" },
             Query("SELECT Name FROM AspNetRoles ORDER BY Name"));
-        Assert.Equal(new[] { "" }, Query("SELECT Discriminator FROM AspNetUsers"));
+        Assert.Equal(new[] { "ApplicationUser" }, Query("SELECT Discriminator FROM AspNetUsers"));
+        Assert.Equal(new[] { "nvarchar" }, Query("SELECT DISTINCT p.type FROM sqlite_master m, pragma_table_info(m.name) p WHERE p.name LIKE '%By'"));
         Assert.Equal(new[] { "Entidads CASCADE" }, Query("SELECT \"table\" || ' ' || on_delete FROM pragma_foreign_key_list(@v)", "EntidadLineas"));
         Assert.Contains("IX_EntidadId", Query("SELECT name FROM sqlite_master"));
     }
